@@ -73,6 +73,7 @@ public class OrderChips : MonoBehaviour
         GM.levels[GM.Level-1].transform.GetChild(0).transform.GetChild(1).gameObject.SetActive(true);
         GM.Character[0].transform.GetChild(gameplay.count).GetComponent<Animator>().SetBool("serve", false); 
         SM.OrderOkBtn.SetActive(false);
+        GM.openOrderbtn.GetComponent<Button>().enabled = true;
         Destroy(this.gameObject);
     }
 }
