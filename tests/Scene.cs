@@ -74,7 +74,7 @@ class Scene
             if (field.GetValue(target) == null && field.FieldType == typeof(GameObject))
                 field.SetValue(target, Thing(field.Name, active));
             if (field.GetValue(target) == null && field.FieldType == typeof(GameObject[]))
-                field.SetValue(target, Array.ConvertAll(new int[11], i => Thing(field.Name + i, active)));
+                field.SetValue(target, Array.ConvertAll(new int[11], i => Thing(field.Name, active)));
             if (field.GetValue(target) == null && field.FieldType == typeof(Transform))
                 field.SetValue(target, Thing(field.Name).transform);
         }
