@@ -8,6 +8,7 @@ public class ProgressTests
     {
         Engine.Reset();
         CLProgress progress = new GameObject("GM").AddComponent<CLProgress>();
+        progress.gameObject.AddComponent<GameManager>();
         progress.updateLevel("Quest", 2);
         Assert.Equal(3, PlayerPrefs.GetInt("Quest"));
         Assert.Equal(3, PlayerPrefs.GetInt("SavedQuest"));

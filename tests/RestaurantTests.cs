@@ -4,16 +4,13 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
+using static Scene;
 
 public class RestaurantTests
 {
     Scene s;
     ShoppingManager SM;
 
-    /// <summary>
-    /// GameManager, and ShoppingManager with its panels, three order slots, food buttons Chips and
-    /// Burger, six slots in each panel and the OK button.
-    /// </summary>
     void Build(int level)
     {
         s = new Scene(level);
@@ -48,7 +45,7 @@ public class RestaurantTests
 
     OrderChips Customer(string dish, float x)
     {
-        OrderChips customer = Scene.Spot(dish, "Customer", x).AddComponent<OrderChips>();
+        OrderChips customer = Spot(dish, "Customer", x).AddComponent<OrderChips>();
         customer.GM = s.GM;
         customer.SM = SM;
         return customer;
@@ -76,7 +73,7 @@ public class RestaurantTests
         Assert.True(s.Anim(s.Player).GetBool("serve"));
 
         customer.OrderOk();
-        Scene.Run(0.1f);
+        Run(0.1f);
         Assert.True(s.GM.JoyStick.activeSelf && s.GM.levels[2].transform.GetChild(0).GetChild(1).gameObject.activeSelf);
         Assert.False(s.GM.DialogBox.activeSelf || SM.OrderOkBtn.activeSelf || s.Anim(s.Player).GetBool("serve"));
         Assert.True(s.GM.openOrderbtn.GetComponent<Button>().enabled);
@@ -99,13 +96,13 @@ public class RestaurantTests
     public void ServeMeShowsTheServeButtonWhileThePlayerIsInside()
     {
         Build(3);
-        GameObject spot = Scene.Spot("ServeChips", "Untagged", 5);
+        GameObject spot = Spot("ServeChips", "Untagged", 5);
         ServeMe serve = spot.AddComponent<ServeMe>();
         serve.GM = s.GM;
         serve.SM = SM;
         s.GM.openSelectedBtn.SetActive(false);
         s.Enter(spot);
-        Scene.Run(0.1f);
+        Run(0.1f);
         Assert.True(s.GM.openSelectedBtn.activeSelf);
         Assert.Same(spot, SM.temp);
         s.Leave();
@@ -120,20 +117,17 @@ public class RestaurantTests
         Transform ordered = SM.FoodPanel.transform.GetChild(0), serving = SM.SelectedFoodPanel.transform.GetChild(0);
         Assert.Equal("ServeBurger", ordered.name);
         Assert.Equal("ServeBurger", serving.name);
-        Scene.Near(new Vector3(0, 1, 0), ordered.position);
-        Scene.Near(new Vector3(0, 2, 0), serving.position);
-        Scene.Near(new Vector3(1.1f, 1.1f, 1.1f), ordered.localScale);
+        Near(new Vector3(0, 1, 0), ordered.position);
+        Near(new Vector3(0, 2, 0), serving.position);
+        Near(new Vector3(1.1f, 1.1f, 1.1f), ordered.localScale);
         Assert.False(ordered.GetComponent<Button>().enabled);
         for (int i = 0; i < 6; i++)
             Click(SM.FoodsBtn[0], 0);
         Assert.Equal(6, SM.FoodPanel.transform.childCount);
         Assert.Equal(6, SM.SelectedFoodPanel.transform.childCount);
-        Scene.Near(new Vector3(5, 2, 0), SM.SelectedFoodPanel.transform.GetChild(5).position);
+        Near(new Vector3(5, 2, 0), SM.SelectedFoodPanel.transform.GetChild(5).position);
     }
 
-    /// <summary>
-    /// Adds Chips to both panels, then serves them to a serving target of the given name.
-    /// </summary>
     void Serve(string target)
     {
         Click(SM.FoodsBtn[0], 0);
@@ -151,13 +145,13 @@ public class RestaurantTests
         Assert.Equal("You Picked the Right Item !", s.GM.DialogText.text);
         Assert.True(s.Anim(s.Player).GetBool("cutting"));
         Assert.False(s.GM.MainCamera.activeSelf);
-        Scene.Run(0.1f);
+        Run(0.1f);
         Assert.Equal(0, SM.FoodPanel.transform.childCount + SM.SelectedFoodPanel.transform.childCount);
         Assert.False(target);
-        Scene.Run(2);
+        Run(2);
         Assert.False(s.GM.DialogBox.activeSelf || s.GM.win);
         s.GM.JoyStick.SetActive(false);
-        Scene.Run(4);
+        Run(4);
         Assert.False(s.Anim(s.Player).GetBool("cutting"));
         Assert.True(s.GM.MainCamera.activeSelf && s.GM.JoyStick.activeSelf && s.GM.win);
 
@@ -169,7 +163,7 @@ public class RestaurantTests
                 Build(levels[i]);
                 s.GM.SuccessCount = before;
                 Serve("ServeChips");
-                Scene.Run(6.2f);
+                Run(6.2f);
                 Assert.Equal(before + 1 == needed[i], s.GM.win);
             }
         }

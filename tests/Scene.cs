@@ -7,9 +7,8 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Builds in code the scene that the scripts expect and steps it: GameManager (with CLProgress)
-/// holding every object it hands out, LevelTastks with its props, and the player: Character[0]
-/// holding model 0, tagged Player, with Person, an Animator and a trigger.
+/// The scene that the scripts expect: GameManager with all it hands out, LevelTastks with its
+/// props, and Character[0] holding model 0 (tagged Player, with Person, an Animator and a trigger).
 /// </summary>
 class Scene
 {
@@ -44,8 +43,7 @@ class Scene
     }
 
     /// <summary>
-    /// An object with the components that the scripts reach for, three children and three
-    /// grandchildren under each; the children are active, the grandchildren not.
+    /// With the components the scripts reach for, three active children, three hidden grandchildren.
     /// </summary>
     public static GameObject Thing(string name, bool active = true, int depth = 2)
     {
@@ -93,9 +91,6 @@ class Scene
         return Trigger(new GameObject(name), tag, new Vector3(x, 0, 10));
     }
 
-    /// <summary>
-    /// Moves the player onto the trigger and steps one frame.
-    /// </summary>
     public void Enter(GameObject trigger)
     {
         Player.transform.position = trigger.transform.position;
@@ -113,9 +108,11 @@ class Scene
         Engine.Run(seconds);
     }
 
-    /// <summary>
-    /// Steps until the condition holds and gives the time it took.
-    /// </summary>
+    public static void Shows(GameObject thing)
+    {
+        Until(() => thing.activeSelf);
+    }
+
     public static float Until(Func<bool> condition, float limit = 60)
     {
         float start = Time.time;
