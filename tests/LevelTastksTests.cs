@@ -35,6 +35,14 @@ public class LevelTastksTests
         Near((to.position - from.position).normalized, from.forward);
     }
 
+    void ActorsTurn(GameObject checkpoint, float x, GameObject button, GameObject actress, GameObject actor)
+    {
+        EnterCheckpoint(checkpoint, "2", x);
+        Shows(button);
+        Assert.Equal(270, actress.transform.eulerAngles.y, 2);
+        Assert.Equal(90, actor.transform.eulerAngles.y, 2);
+    }
+
     void Opening(GameObject cutsceneCamera, GameObject checkpoint)
     {
         Shows(checkpoint);
@@ -114,10 +122,7 @@ public class LevelTastksTests
         Shows(LT.level5CheckPoint2);
         AssertFacing(LT.Cameraman.transform, LT.ActorM.transform);
 
-        EnterCheckpoint(LT.level5CheckPoint2, "2", 20);
-        Shows(LT.level5chatbtns[1]);
-        Assert.Equal(270, LT.ActorF.transform.eulerAngles.y, 2);
-        Assert.Equal(90, LT.ActorM.transform.eulerAngles.y, 2);
+        ActorsTurn(LT.level5CheckPoint2, 20, LT.level5chatbtns[1], LT.ActorF, LT.ActorM);
         Chat(() => LT.level5chat2(1), LT.level5chatbtns[2], "john: yes");
         Chat(() => LT.level5chat2(2), LT.level5chatbtns[3], "rebecca: absolutly");
         LT.level5chat2(3);
@@ -140,10 +145,7 @@ public class LevelTastksTests
         Recordable(6);
         Opening(LT.level6CutsceneCam, LT.level6CheckPoint1);
 
-        EnterCheckpoint(LT.level6CheckPoint1, "2", 5);
-        Shows(LT.level6chatbtns[0]);
-        Assert.Equal(270, LT.female.transform.eulerAngles.y, 2);
-        Assert.Equal(90, LT.male.transform.eulerAngles.y, 2);
+        ActorsTurn(LT.level6CheckPoint1, 5, LT.level6chatbtns[0], LT.female, LT.male);
         Chat(() => LT.level6chat(1), LT.level6chatbtns[1], "rebecca: thanks. we are ready for it.");
         Chat(() => LT.level6chat(2), LT.level6chatbtns[2], "john: absolutly");
         Chat(() => LT.level6chat(3), LT.level6chatbtns[3], "rebecca: i am ready");

@@ -42,11 +42,6 @@ namespace UnityEngine
             copy.transform.rotation = rotation;
             return copy;
         }
-
-        public override string ToString()
-        {
-            return name;
-        }
     }
 
     public sealed class GameObject : Object
@@ -171,16 +166,6 @@ namespace UnityEngine
         public T GetComponent<T>() where T : class
         {
             return gameObject.GetComponent<T>();
-        }
-
-        public T GetComponentInChildren<T>() where T : class
-        {
-            return gameObject.GetComponentInChildren<T>();
-        }
-
-        public bool CompareTag(string value)
-        {
-            return gameObject.CompareTag(value);
         }
 
         internal Component Copy()
