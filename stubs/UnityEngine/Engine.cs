@@ -197,7 +197,6 @@ namespace UnityEngine
 
     public enum KeyCode
     {
-        None = 0,
         Space = 32,
         C = 99,
         J = 106,
