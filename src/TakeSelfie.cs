@@ -44,11 +44,17 @@ public class TakeSelfie : MonoBehaviour
         }
         else if (picCounter >=0)
         {
-            // With a single picture, children 1 and 2 are both hidden.
+            // With a single picture, children 1 and 2 are both hidden. With more, browsing starts
+            // at the last one, so only child 1, the way back, is shown.
             if (picCounter == 0)
             {
                 Gallery.transform.GetChild(2).gameObject.SetActive(false);
                 Gallery.transform.GetChild(1).gameObject.SetActive(false);
+            }
+            else
+            {
+                Gallery.transform.GetChild(1).gameObject.SetActive(true);
+                Gallery.transform.GetChild(2).gameObject.SetActive(false);
             }
 
             Gallery.transform.GetChild(4).gameObject.SetActive(false);
@@ -70,7 +76,7 @@ public class TakeSelfie : MonoBehaviour
         // instead of advancing.
         if (picCounter < pics.Count-1)
         {
-            Gallery.transform.GetChild(2).gameObject.SetActive(true);
+            Gallery.transform.GetChild(1).gameObject.SetActive(true);
             CapturedImage img_Prev = pics[++picCounter];
             Gallery.transform.GetChild(0).GetComponent<RawImage>().texture = img_Prev.texture;
         }
@@ -92,7 +98,7 @@ public class TakeSelfie : MonoBehaviour
         // At index 0 the counter is not decremented, and the first picture is shown again.
         if (picCounter > 0)
         {
-            Gallery.transform.GetChild(1).gameObject.SetActive(true);
+            Gallery.transform.GetChild(2).gameObject.SetActive(true);
             CapturedImage img_next = pics[--picCounter];
             Gallery.transform.GetChild(0).GetComponent<RawImage>().texture = img_next.texture;
         }

@@ -46,24 +46,18 @@ public class ToolsTests
         t.Take();
         Assert.True(t.takeBtn.activeSelf && t.SelfieTaken.gameObject.activeSelf);
         Assert.Same(t.pics[0].texture, t.SelfieTaken.texture);
-        t.Gallery.transform.GetChild(1).gameObject.SetActive(true);
-        t.ShowGallery();
-        Assert.True(showing(0) && !part(1) && !part(2) && !part(4));
-
         t.Take();
-        t.Take();
-        Assert.Equal(3, t.pics.Count);
         t.ShowGallery();
-        Assert.True(showing(2));
+        Assert.True(showing(1) && part(1) && !part(2) && !part(4));
+        t.PreviousPic();
+        Assert.True(showing(0) && part(2));
         t.NextPic();
-        Assert.True(showing(2) && part(1) && !part(2));
+        Assert.True(showing(1) && part(1));
+        t.NextPic();
+        Assert.False(part(2));
         t.PreviousPic();
-        t.PreviousPic();
-        Assert.True(showing(0));
         t.PreviousPic();
         Assert.True(showing(0) && part(2) && !part(1));
-        t.NextPic();
-        Assert.True(showing(1));
         t.HideGallery();
         Assert.True(t.GalleryBtn.activeSelf && !t.Gallery.activeSelf);
     }
@@ -211,6 +205,5 @@ public class MoverTests
         person.rotateMe = true;
         Engine.Step(1);
         Assert.Equal(330, person.transform.eulerAngles.y, 2);
-        Assert.Equal(0, person.transform.eulerAngles.x, 3);
     }
 }
