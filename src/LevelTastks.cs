@@ -146,8 +146,8 @@ public class LevelTastks : MonoBehaviour {
 			}
 		}
 		// The level 9 break and cut checks read breaktaken and cut while these coroutines run.
-		// Those flags must be set from outside this class within the timing windows in level9Task2
-		// and level9Task3.
+		// Those flags are set by takebreak and cuttransmission, the handlers of the break and cut
+		// buttons, within the timing windows in level9Task2 and level9Task3.
 		if(GM.Level == 9){
 			if(allow){
 				StartCoroutine(level9Task());
@@ -453,6 +453,20 @@ public class LevelTastks : MonoBehaviour {
 			level5CheckPoint3.SetActive (true);
 		}
 	}
+	/// <summary>
+	/// The start button's handler: starts the recorded take of level 5, 6 or 9.
+	/// </summary>
+	public void startscene(){
+		if (GM.Level == 5) {
+			level5Part4 = true;
+		}
+		if (GM.Level == 6) {
+			level6Part3 = true;
+		}
+		if (GM.Level == 9) {
+			level9Part2 = true;
+		}
+	}
 	IEnumerator level5Task4(){
 		Animator male = ActorM.GetComponent<Animator>();
 		Animator female = ActorF.GetComponent<Animator>();
@@ -673,6 +687,14 @@ public class LevelTastks : MonoBehaviour {
 			GM.damage = true;
 		}
 	}
+	/// <summary>
+	/// The break button's handler: the break is taken and the show goes on after it.
+	/// </summary>
+	public void takebreak(){
+		breakbtn.SetActive (false);
+		breaktaken = true;
+		level9Part3 = true;
+	}
 	IEnumerator level9Task3(){
 		Animator hostanim = host.GetComponent<Animator>();
 		yield return new WaitForSeconds(1f);
@@ -717,6 +739,14 @@ public class LevelTastks : MonoBehaviour {
 			GM.DialogText.text = "Host: sir you didn't cut the transmission";
 			GM.damage = true;
 		}
+	}
+	/// <summary>
+	/// The cut button's handler: the transmission is cut and the host signs off.
+	/// </summary>
+	public void cuttransmission(){
+		cutbtn.SetActive (false);
+		cut = true;
+		level9Part4 = true;
 	}
 	/// <summary>
 	/// win is set 8 seconds after this step starts, whether or not the damage flag was raised
@@ -771,11 +801,15 @@ public class LevelTastks : MonoBehaviour {
 		if (btnNo == 2) {
 			level10chatbtns [1].SetActive (false);
 			GM.DialogText.text = "you: thats not my concern son. i am wondering what should i do next";
-			// Button 2 shows level10btns in place of another chat button. The outcome of that
-			// choice is handled outside this class.
+			// Button 2 shows level10btns in place of another chat button. Their handler,
+			// level10choice, goes on with the level.
 			yield return new WaitForSeconds (4f);
 			level10btns.SetActive (true);
 		}
+	}
+	public void level10choice(){
+		level10btns.SetActive (false);
+		level10Part2 = true;
 	}
 	IEnumerator level10Task2(){
 		GM.DialogBox.SetActive (false);

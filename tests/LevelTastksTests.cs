@@ -131,8 +131,7 @@ public class LevelTastksTests
         AssertFacing(LT.ActorM.transform, LT.ActorF.transform);
 
         EnterCheckpoint(LT.level5CheckPoint3, "3", 35);
-        Assert.True(LT.startsceneBtn.activeSelf);
-        LT.level5Part4 = true;
+        Click(LT.startsceneBtn);
         Run(0.1f);
         Assert.False(LT.startsceneBtn.activeSelf);
         AssertRecording(LT.level5Camera2);
@@ -154,8 +153,8 @@ public class LevelTastksTests
         Shows(LT.level6CheckPoint2);
 
         EnterCheckpoint(LT.level6CheckPoint2, "3", 20);
-        Assert.True(LT.startsceneBtn.activeSelf);
-        LT.level6Part3 = true;
+        Click(LT.startsceneBtn);
+        Assert.False(LT.level5Part4 || LT.level9Part2);
         AssertRecording(LT.level6Camera2);
         Assert.StartsWith("priest: rebbeca will you accept john", GM.DialogText.text);
     }
@@ -164,43 +163,32 @@ public class LevelTastksTests
     public void Level9BreakAndCutInTimeThenSignsOffAndWins()
     {
         Recordable(9);
-        Shows(LT.startsceneBtn);
-        Assert.False(LT.level9CutscenCam);
-        Assert.True(GM.MainCamera.activeSelf);
-        LT.level9Part2 = true;
-        Shows(LT.breakbtn);
+        Click(LT.startsceneBtn);
+        Assert.True(!LT.level9CutscenCam && GM.MainCamera.activeSelf);
+        Click(LT.breakbtn);
         Assert.Equal("Host: but first we need to go for a short break.", GM.DialogText.text);
-        Run(1.5f);
-        LT.breaktaken = true;
-        Run(3);
-        Assert.False(LT.breakbtn.activeSelf || GM.damage);
-
-        LT.level9Part3 = true;
-        Shows(LT.cutbtn);
-        Assert.True(LT.guest.activeSelf && LT.guestsitting.activeSelf);
-        LT.cut = true;
-        Run(1.5f);
-        Assert.False(LT.cutbtn.activeSelf || GM.damage);
+        Assert.False(LT.breakbtn.activeSelf);
+        Click(LT.cutbtn);
+        Assert.True(LT.guest.activeSelf && LT.guestsitting.activeSelf && !LT.cutbtn.activeSelf);
         Assert.Equal("host: i hope every one enjoyed the show today", GM.DialogText.text);
-
-        LT.level9Part4 = true;
         Assert.Equal(8, Until(() => GM.win), 0);
         Assert.StartsWith("host: its your host signing off", GM.DialogText.text);
+        Assert.False(GM.damage);
     }
 
     [Fact]
     public void Level9MissedBreakOrCutRaisesDamage()
     {
         Recordable(9);
-        LT.level9Part2 = true;
-        Shows(LT.breakbtn);
+        Click(LT.startsceneBtn);
         Until(() => GM.damage);
         Assert.Equal("Host: sir you didn't took the break on time", GM.DialogText.text);
         Run(0.1f);
         Assert.True(GM.levelFailedPanel.activeSelf);
 
-        GM.damage = false;
-        LT.level9Part3 = true;
+        Recordable(9);
+        Click(LT.startsceneBtn);
+        Click(LT.breakbtn);
         Shows(LT.cutbtn);
         Until(() => GM.damage);
         Assert.Equal("Host: sir you didn't cut the transmission", GM.DialogText.text);
@@ -223,12 +211,11 @@ public class LevelTastksTests
         Assert.Equal("CameraMan: You called for me sir how may i help you?", GM.DialogText.text);
         Chat(() => LT.level10chat(1), LT.level10chatbtns[1], "CameraMan: sir i have some personal tasks");
         LT.level10chat(2);
-        Shows(LT.level10btns);
 
         LT.officedoor.transform.localPosition = Vector3.zero;
-        LT.level10Part2 = true;
+        Click(LT.level10btns);
         Run(0.1f);
-        Assert.False(GM.DialogBox.activeSelf);
+        Assert.False(GM.DialogBox.activeSelf || LT.level10btns.activeSelf);
         Shows(LT.level10chatbtns[2]);
         Near(new Vector3(1.8799f, -2.629f, 13.907f), LT.officedoor.transform.localPosition);
         Assert.False(LT.level10Cameraman);

@@ -36,6 +36,10 @@ class Scene
         LT = new GameObject("LevelTastks").AddComponent<LevelTastks>();
         LT.GM = GM;
         Fill(LT, false);
+        LT.startsceneBtn.GetComponent<Button>().onClick.AddListener(LT.startscene);
+        LT.breakbtn.GetComponent<Button>().onClick.AddListener(LT.takebreak);
+        LT.cutbtn.GetComponent<Button>().onClick.AddListener(LT.cuttransmission);
+        LT.level10btns.GetComponent<Button>().onClick.AddListener(LT.level10choice);
         P = Player.AddComponent<Person>();
         P.GM = GM;
         P.ltasks = LT;
@@ -111,6 +115,12 @@ class Scene
     public static void Shows(GameObject thing)
     {
         Until(() => thing.activeSelf);
+    }
+
+    public static void Click(GameObject button)
+    {
+        Shows(button);
+        button.GetComponent<Button>().onClick.Invoke();
     }
 
     public static float Until(Func<bool> condition, float limit = 60)
