@@ -61,6 +61,14 @@ public class GameManager : MonoBehaviour
     }
 
     /// <summary>
+    /// The order OK button's handler: confirms the order of the customer at hand, the one in temp.
+    /// </summary>
+    public void OrderOk()
+    {
+        temp.GetComponent<OrderChips>().OrderOk();
+    }
+
+    /// <summary>
     /// Points the main camera at the player again once the player is back on foot.
     /// </summary>
     public void ManAngle()

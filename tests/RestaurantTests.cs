@@ -58,26 +58,34 @@ public class RestaurantTests
     }
 
     [Fact]
-    public void CustomerOrdersAndOrderOkHandsControlBack()
+    public void CustomersOrderInTurnAndTheOkButtonConfirmsTheOneAtHand()
     {
         Build(3);
-        OrderChips customer = Customer("Chips", 5);
-        s.Enter(customer.gameObject);
-        Assert.Same(customer.gameObject, s.GM.temp);
+        SM.OrderOkBtn.AddComponent<Button>().onClick.AddListener(s.GM.OrderOk);
+        OrderChips first = Customer("Chips", 5), second = Customer("Burger", 20);
+        s.Enter(first.gameObject);
+        Assert.Same(first.gameObject, s.GM.temp);
         Assert.Equal("I want Chips", s.GM.DialogText.text);
         Assert.Equal("Chips", SM.OrderText[0].text);
         Assert.Equal("Chips", s.GM.dishTemp);
         Assert.False(s.GM.JoyStick.activeSelf);
-        Assert.True(s.GM.DialogBox.activeSelf && s.GM.openOrderbtn.activeSelf && SM.OrderOkBtn.activeSelf);
+        Assert.True(s.GM.DialogBox.activeSelf && s.GM.openOrderbtn.activeSelf);
         Assert.False(s.GM.openOrderbtn.GetComponent<Button>().enabled);
         Assert.True(s.Anim(s.Player).GetBool("serve"));
 
-        customer.OrderOk();
+        Scene.Click(SM.OrderOkBtn);
         Run(0.1f);
         Assert.True(s.GM.JoyStick.activeSelf && s.GM.levels[2].transform.GetChild(0).GetChild(1).gameObject.activeSelf);
         Assert.False(s.GM.DialogBox.activeSelf || SM.OrderOkBtn.activeSelf || s.Anim(s.Player).GetBool("serve"));
         Assert.True(s.GM.openOrderbtn.GetComponent<Button>().enabled);
-        Assert.False(customer);
+        Assert.True(!first && second);
+
+        s.Enter(second.gameObject);
+        Assert.Equal("Burger", SM.OrderText[1].text);
+        Scene.Click(SM.OrderOkBtn);
+        Run(0.1f);
+        Assert.True(s.GM.openOrderbtn.GetComponent<Button>().enabled);
+        Assert.False(second);
     }
 
     [Fact]
