@@ -533,8 +533,8 @@ public class LevelTastks : MonoBehaviour {
 
 	IEnumerator level6task2mini(int btnNo){
 		Animator player = GM.Character [0].GetComponentInChildren<Animator> ();
-		// Male and Female are the Animators of male and female. The female Animator is kept after
-		// female is deactivated, so its talk calls in button 3 go to a hidden object.
+		// Male and Female are the Animators of male and female. Once button 3 swaps female for
+		// female2, Female is female2's Animator, so the visible actress talks.
 		Animator Male = male.GetComponent<Animator>();
 		Animator Female = female.GetComponent<Animator>();
 		if (btnNo == 1) {
@@ -574,6 +574,7 @@ public class LevelTastks : MonoBehaviour {
 			yield return new WaitForSeconds (1f);
 			female.SetActive (false);
 			female2.SetActive (true);
+			Female = female2.GetComponent<Animator>();
 			priest.SetActive (true);
 			dice.SetActive (true);
 			yield return new WaitForSeconds (1f);
