@@ -42,6 +42,7 @@ public class ToolsTests
         t.m_Camera = new GameObject("Camera").AddComponent<Camera>();
         t.ShowGallery();
         Assert.True(part(4) && t.Gallery.activeSelf && !part(1) && !part(2));
+        t.HideGallery();
 
         t.Take();
         Assert.True(t.takeBtn.activeSelf && t.SelfieTaken.gameObject.activeSelf);
