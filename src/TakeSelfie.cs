@@ -12,10 +12,10 @@ public class CapturedImage
     public string name;
     public Texture texture;
 
-    public CapturedImage(string naam, Texture text)
+    public CapturedImage(string name, Texture texture)
     {
-        name = naam;
-        texture = text;
+        this.name = name;
+        this.texture = texture;
     }
 }
 
@@ -58,9 +58,8 @@ public class TakeSelfie : MonoBehaviour
             }
 
             Gallery.transform.GetChild(4).gameObject.SetActive(false);
-            CapturedImage img = pics[picCounter];
             // Child 0 must carry a RawImage. It displays the selected picture.
-            Gallery.transform.GetChild(0).GetComponent<RawImage>().texture = img.texture;
+            Gallery.transform.GetChild(0).GetComponent<RawImage>().texture = pics[picCounter].texture;
 
         }
         Gallery.SetActive(true);
@@ -77,14 +76,12 @@ public class TakeSelfie : MonoBehaviour
         if (picCounter < pics.Count-1)
         {
             Gallery.transform.GetChild(1).gameObject.SetActive(true);
-            CapturedImage img_Prev = pics[++picCounter];
-            Gallery.transform.GetChild(0).GetComponent<RawImage>().texture = img_Prev.texture;
+            Gallery.transform.GetChild(0).GetComponent<RawImage>().texture = pics[++picCounter].texture;
         }
         else if (picCounter == pics.Count-1)
         {
             Gallery.transform.GetChild(1).gameObject.SetActive(true);
-            CapturedImage i = pics[picCounter];
-            Gallery.transform.GetChild(0).GetComponent<RawImage>().texture = i.texture;
+            Gallery.transform.GetChild(0).GetComponent<RawImage>().texture = pics[picCounter].texture;
             Gallery.transform.GetChild(2).gameObject.SetActive(false);
         }
         else
@@ -99,14 +96,12 @@ public class TakeSelfie : MonoBehaviour
         if (picCounter > 0)
         {
             Gallery.transform.GetChild(2).gameObject.SetActive(true);
-            CapturedImage img_next = pics[--picCounter];
-            Gallery.transform.GetChild(0).GetComponent<RawImage>().texture = img_next.texture;
+            Gallery.transform.GetChild(0).GetComponent<RawImage>().texture = pics[--picCounter].texture;
         }
         else if(picCounter == 0)
         {
             Gallery.transform.GetChild(2).gameObject.SetActive(true);
-            CapturedImage img_next = pics[picCounter];
-            Gallery.transform.GetChild(0).GetComponent<RawImage>().texture = img_next.texture;
+            Gallery.transform.GetChild(0).GetComponent<RawImage>().texture = pics[picCounter].texture;
             Gallery.transform.GetChild(1).gameObject.SetActive(false);
         }
         else if(picCounter <0)
