@@ -54,9 +54,9 @@ public class ShoppingManager : MonoBehaviour
                 // read on the next lines.
                 Destroy(EventSystem.current.currentSelectedGameObject);
 
-                string Seched = EventSystem.current.currentSelectedGameObject.name;
-                print(Seched);
-                Destroy(FoodPanel.transform.Find(Seched).gameObject);
+                string selectedName = EventSystem.current.currentSelectedGameObject.name;
+                print(selectedName);
+                Destroy(FoodPanel.transform.Find(selectedName).gameObject);
                 Destroy(temp);
                 // One success per correct serve; Winning compares this total with the level's
                 // target.
