@@ -754,7 +754,6 @@ public class LevelTastks : MonoBehaviour {
 	/// earlier.
 	/// </summary>
 	IEnumerator level9Task4(){
-		Animator hostanim = host.GetComponent<Animator>();
 		yield return new WaitForSeconds(4f);
 		GM.DialogText.text = "host: its your host signing off good bye and have a nice day";
 		yield return new WaitForSeconds(4f);
